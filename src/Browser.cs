@@ -266,7 +266,8 @@ namespace GetCompany
                 this.Text = ((mshtml.DispHTMLDocument)doc).title;
                 // Cookies must be written before the navigation so the request to the suggestions
                 // page carries them. The return skips the form filling for this load.
-                if (((mshtml.DispHTMLDocument)doc).url.ToLower().IndexOf("dadata.ru") != -1)
+                if (((mshtml.DispHTMLDocument)doc).url.ToLower().IndexOf("dadata.ru") != -1
+                    && !((mshtml.DispHTMLDocument)doc).url.StartsWith(AppSettings.ExportRules.HttpPrefix + "www.dadata.ru/suggestions/"))
                 {                    
                     ((mshtml.DispHTMLDocument)doc).cookie = "dorrorel_q=" + System.Web.HttpUtility.UrlEncode(AppSettings.ExportRules.Query, System.Text.Encoding.UTF8);
                     ((mshtml.DispHTMLDocument)doc).cookie = "dorrorel_grz1=" + AppSettings.ExportRules.Grz1;
@@ -412,7 +413,7 @@ namespace GetCompany
                             }
 
                             string name = OSF("cSummary_hid_HeadStat");
-                            if (name.EndsWith(",") || name.EndsWith(";")) { name = name.Substring(0, name.Length - 2); }
+                            if (name.EndsWith(",") || name.EndsWith(";")) { name = name.Substring(0, name.Length - 1); }
                             ((mshtml.DispHTMLDocument)doc).getElementById("hidOriginatorPost").setAttribute("value", name, 0);
 
 

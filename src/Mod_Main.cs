@@ -62,5 +62,13 @@ namespace GetCompany
             // their starting values.
             old_acctor_mc();
         }
+
+        /// <summary>
+        /// Gives the fields their starting values.
+        /// </summary>
+        private static void old_acctor_mc()
+        {
+            CRMURL = AppSettings.ExportRules.HttpPrefix;
+        }
     }
 }
