@@ -140,6 +140,7 @@ namespace GetCompany
             this.address.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.address.Name = "address";
             this.address.Size = new System.Drawing.Size(300, 23);
+            this.address.TextBox.MinimumSize = this.address.Size;
             this.address.ToolTipText = "Введите url для перехода";
             this.address.KeyDown += new System.Windows.Forms.KeyEventHandler(this.address_KeyDown);
             // 

@@ -34,13 +34,15 @@ namespace GetCompany
 			this.detailBrowser.Dock = DockStyle.Fill;
 			this.detailBrowser.Name = "detailBrowser";
 			// tools
-			this.tools.Items.AddRange(new ToolStripItem[] { this.bSearch, this.bCrm, this.address });
+			this.tools.Items.AddRange(new ToolStripItem[] { this.address, this.bSearch, this.bCrm });
 			this.tools.Name = "tools";
 			this.tools.Size = new System.Drawing.Size(800, 25);
 			// address
 			this.address.AutoSize = false;
 			this.address.Name = "address";
 			this.address.Size = new System.Drawing.Size(400, 23);
+			// Mono lays a toolbar's text box out at its text box's preferred size.
+			this.address.TextBox.MinimumSize = this.address.Size;
 			this.address.KeyDown += new KeyEventHandler(this.address_KeyDown);
 			// bSearch
 			this.bSearch.Name = "bSearch";

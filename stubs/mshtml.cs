@@ -41,12 +41,17 @@ namespace mshtml
         public string url { get; }
 
         /// <summary>
-        /// Gives the browser's cookies for this address; a set stores "name=value" for it.
+        /// Gives the browser's cookies for this address; a set stores "name=value" for the
+        /// address's folder, as a browser does.
         /// </summary>
         public string cookie
         {
             get { return jar.GetCookieHeader(new Uri(url)); }
-            set { jar.SetCookies(new Uri(url), value); }
+            set
+            {
+                Uri address = new Uri(url);
+                jar.SetCookies(address, value + "; path=" + address.AbsolutePath.Substring(0, address.AbsolutePath.LastIndexOf('/') + 1));
+            }
         }
 
         public IHTMLElement getElementById(string v)

@@ -52,7 +52,7 @@ namespace GetCompany.Tests
         public string Setting(string leftOut)
         {
             string[,] values = { { "MaximumBrowser", "70" }, { "CaptureCount", "4" }, { "TimeOut", "11" }, { "RestReTry", "5" }, { "RestTime", "150" }, { "SpanTime", "30" },
-                { "IP", Address }, { "Query", "ООО Ромашка" }, { "Grz1", "g1" }, { "Grz2", "g2" }, { "RecordID", "42" } };
+                { "IP", Address }, { "Query", "a b&amp;c" }, { "Grz1", "g1" }, { "Grz2", "g2" }, { "RecordID", "42" } };
             StringBuilder xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<IESetting>\n");
             for (int i = 0; i < values.GetLength(0); i++)
                 if (values[i, 0] != leftOut) xml.AppendFormat("  <{0}>{1}</{0}>\n", values[i, 0], values[i, 1]);
