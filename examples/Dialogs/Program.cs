@@ -15,7 +15,7 @@ static class Program
         {
             case "Options": Application.Run(new Options()); break;
             case "AboutSoft": Application.Run(new AboutSoft()); break;
-            case "inputClientGroupName": Application.Run(new inputClientGroupName()); break;
+            case "inputClientGroupName": Console.WriteLine(new inputClientGroupName().ShowDialog()); break;
             default: Console.WriteLine("Dialogs Options|AboutSoft|inputClientGroupName"); break;
         }
     }
