@@ -448,9 +448,9 @@ namespace GetCompany
 
         private string OSF(string id)
         {
-            // The detail document is cached on the first call that finds one and is reused
-            // afterwards, even if the detail browser later loads another page.
-            if (detailDocument == null && AppSettings.ExportRules.MainForm.detailBrowser.Document != null)
+            // The detail document is taken afresh on each call that finds one, so a fill reads
+            // the page that the detail browser shows now.
+            if (AppSettings.ExportRules.MainForm.detailBrowser.Document != null)
             {
                 detailDocument = AppSettings.ExportRules.MainForm.detailBrowser.Document;
             }

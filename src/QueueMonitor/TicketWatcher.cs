@@ -167,9 +167,9 @@ namespace QueueMonitor
                 }
                 else
                 {
-                    // When the base address contains neither marker, currentUrl keeps whatever
-                    // value it had from the previous call.
-                    if (this.baseUrl.IndexOf(text2) != -1)
+                    // When the base address contains neither marker (an empty marker counts as
+                    // absent), currentUrl keeps whatever value it had from the previous call.
+                    if (text2 != "" && this.baseUrl.IndexOf(text2) != -1)
                     {
                         // Page offset is zero-based: (PageIndex - 1) * pageSize, so with pageSize
                         // 20, page 3 substitutes 40 for "infoRange".
@@ -177,7 +177,7 @@ namespace QueueMonitor
                     }
                     else
                     {
-                        if (this.baseUrl.IndexOf(text4) != -1)
+                        if (text4 != "" && this.baseUrl.IndexOf(text4) != -1)
                         {
                             this.currentUrl = this.baseUrl.Replace(text4, text5.Replace("infoRange", ((this.PageIndex - 1) * this.pageSize).ToString()));
                         }
