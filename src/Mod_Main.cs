@@ -60,13 +60,13 @@ namespace GetCompany
             ValreVioCopyRight.Startup();
             // Called after Startup, so that call has already run by the time the fields are given
             // their starting values.
-            old_acctor_mc();
+            InitializeFields();
         }
 
         /// <summary>
         /// Gives the fields their starting values.
         /// </summary>
-        private static void old_acctor_mc()
+        private static void InitializeFields()
         {
             CRMURL = AppSettings.ExportRules.HttpPrefix;
         }

@@ -8,10 +8,5 @@ namespace StringResources
         {
             return id.ToString();
         }
-
-        public static string PqRq7QQOH(int id)
-        {
-            return Get(id);
-        }
     }
 }
