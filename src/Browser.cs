@@ -257,34 +257,33 @@ namespace GetCompany
                 {
                     //Это просмотр сводной страницы ответа сервиса
                     object i = 3;
-                    mshtml.HTMLDocument doc1 = (mshtml.HTMLDocument)(((mshtml.HTMLDocument)webBrowser1.Document).parentWindow.frames.item(ref i) as mshtml.DispHTMLWindow2).document;                    
-                    doc = doc1;
+                    doc = (mshtml.HTMLDocument)(((mshtml.HTMLDocument)webBrowser1.Document).parentWindow.frames.item(ref i) as mshtml.DispHTMLWindow2).document;
                 }
                 else doc = (mshtml.HTMLDocument)webBrowser1.Document;
 
                 
                 //Загружается страница отдельного результата
-                this.Text = ((mshtml.DispHTMLDocument)doc).title;
+                this.Text = doc.title;
                 // Cookies must be written before the navigation so the request to the suggestions
                 // page carries them. The return skips the form filling for this load.
-                if (((mshtml.DispHTMLDocument)doc).url.ToLower().IndexOf("dadata.ru") != -1
-                    && !((mshtml.DispHTMLDocument)doc).url.StartsWith(AppSettings.ExportRules.HttpPrefix + "www.dadata.ru/suggestions/"))
+                if (doc.url.ToLower().IndexOf("dadata.ru") != -1
+                    && !doc.url.StartsWith(AppSettings.ExportRules.HttpPrefix + "www.dadata.ru/suggestions/"))
                 {                    
-                    ((mshtml.DispHTMLDocument)doc).cookie = "dorrorel_q=" + System.Web.HttpUtility.UrlEncode(AppSettings.ExportRules.Query, System.Text.Encoding.UTF8);
-                    ((mshtml.DispHTMLDocument)doc).cookie = "dorrorel_grz1=" + AppSettings.ExportRules.Grz1;
-                    ((mshtml.DispHTMLDocument)doc).cookie = "dorrorel_grz2=" + AppSettings.ExportRules.Grz2;
-                    ((mshtml.DispHTMLDocument)doc).cookie = "dorrorel_recordid=" + AppSettings.ExportRules.RecordID;
+                    doc.cookie = "dorrorel_q=" + System.Web.HttpUtility.UrlEncode(AppSettings.ExportRules.Query, System.Text.Encoding.UTF8);
+                    doc.cookie = "dorrorel_grz1=" + AppSettings.ExportRules.Grz1;
+                    doc.cookie = "dorrorel_grz2=" + AppSettings.ExportRules.Grz2;
+                    doc.cookie = "dorrorel_recordid=" + AppSettings.ExportRules.RecordID;
                     webBrowser1.Navigate(AppSettings.ExportRules.HttpPrefix + "www.dadata.ru/suggestions/");
                     return;
                 }
-                else if (((mshtml.DispHTMLDocument)doc).url.ToLower().IndexOf("www.ncpn.ru") != -1
-                    || ((mshtml.DispHTMLDocument)doc).url.ToLower().IndexOf("ncpn.org") != -1
+                else if (doc.url.ToLower().IndexOf("www.ncpn.ru") != -1
+                    || doc.url.ToLower().IndexOf("ncpn.org") != -1
                     )
                 {                    
                     // Filling runs only while hidPostCode has no value or hid_Head is empty, so a
                     // page that is already filled is left alone.
-                    if (((object)((mshtml.DispHTMLDocument)doc).getElementById("hidPostCode").getAttribute("value", 0)) == null
-                        || (((object)((mshtml.DispHTMLDocument)doc).getElementById("hid_Head").getAttribute("value", 0)).ToString() == ""))
+                    if (doc.getElementById("hidPostCode").getAttribute("value", 0) == null
+                        || (doc.getElementById("hid_Head").getAttribute("value", 0).ToString() == ""))
                     {
                         // The value "undefined" is treated as null. That disables both the
                         // first-request block and the head block below.
@@ -292,8 +291,8 @@ namespace GetCompany
                         //при первом запросе
                         if (AppSettings.ExportRules.searchForInsertOGRN == "")
                         {
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_hidPay").setAttribute("value", OSF("Предприятие является субъектом малого или среднего предпринимательства, включенным в реестр"), 0);
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_ReestrNMSP").setAttribute("value", OSF("Предприятие является субъектом малого или среднего предпринимательства, включенным в реестр"), 0);                            
+                            doc.getElementById("cSummary_hidPay").setAttribute("value", OSF("Предприятие является субъектом малого или среднего предпринимательства, включенным в реестр"), 0);
+                            doc.getElementById("cSummary_formMainData_hid_ReestrNMSP").setAttribute("value", OSF("Предприятие является субъектом малого или среднего предпринимательства, включенным в реестр"), 0);                            
                             string ss = OSF("formOneOrgPlus_NormaOKVEDFormSource");
                             ss = ss.Replace("&#13;&#10;==================================", "");
                             ss = ss.Replace("</B>З<B>", "");
@@ -307,26 +306,26 @@ namespace GetCompany
                                 else ss = ss.Substring(0, 100);
                             }
 
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_ConstFactorsAct").setAttribute("value", OSF("Узнать"), 0);                            
+                            doc.getElementById("cSummary_formMainData_hid_ConstFactorsAct").setAttribute("value", OSF("Узнать"), 0);                            
                             System.Text.RegularExpressions.Regex age = new System.Text.RegularExpressions.Regex(@"(\(по состоянию на .*?\))");
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_ExecFade").setAttribute("value", "", 0);
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_RazdelEnvDang").setAttribute("value", age.Match(OSF("Узнать")).Value, 0);                            
+                            doc.getElementById("cSummary_formMainData_hid_ExecFade").setAttribute("value", "", 0);
+                            doc.getElementById("cSummary_formMainData_hid_RazdelEnvDang").setAttribute("value", age.Match(OSF("Узнать")).Value, 0);                            
                         }
                         // The boss text is split on single spaces and needs at least four parts.
                         // For "a b c d" the name field gets "d" and the post field gets "b, ".
                         string[] chasten = OSF("cSummary_formMainData_hid_Boss").Split(' ');
                         if (chasten.Length >= 4 && AppSettings.ExportRules.searchForInsertOGRN != null)
                         {
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_Head_FIO").setAttribute("value", chasten[3], 0);
+                            doc.getElementById("cSummary_formMainData_hid_Head_FIO").setAttribute("value", chasten[3], 0);
                             // A comma or semicolon is appended only when the post does not already
                             // end with one.
                             if (chasten[1].EndsWith(",") || chasten[1].EndsWith(";"))
                             {
-                                ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_Head_Post").setAttribute("value", chasten[1], 0);
+                                doc.getElementById("cSummary_formMainData_hid_Head_Post").setAttribute("value", chasten[1], 0);
                             }
                             else
                             {
-                                ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_Head_Post").setAttribute("value", chasten[1] + ", ", 0);
+                                doc.getElementById("cSummary_formMainData_hid_Head_Post").setAttribute("value", chasten[1] + ", ", 0);
                             }
                             // The empty state means first request: move to "2" and press postCode.
                             // State "1" moves to "2" and presses postCodeFIO, but only when the
@@ -335,15 +334,15 @@ namespace GetCompany
                             if (AppSettings.ExportRules.searchForInsertOGRN == "")
                             {
                                 AppSettings.ExportRules.searchForInsertOGRN = "2";
-                                ((mshtml.DispHTMLDocument)doc).parentWindow.execScript("javascript:postCode.click()", "JavaScript");
+                                doc.parentWindow.execScript("javascript:postCode.click()", "JavaScript");
                             }
                             else
                             {
-                                if (((object)((mshtml.DispHTMLDocument)doc).getElementById("hidPostCode").getAttribute("value", 0)).ToString().StartsWith(chasten[1]) && AppSettings.ExportRules.searchForInsertOGRN == "1")
+                                if (doc.getElementById("hidPostCode").getAttribute("value", 0).ToString().StartsWith(chasten[1]) && AppSettings.ExportRules.searchForInsertOGRN == "1")
                                 {
                                     AppSettings.ExportRules.searchForInsertOGRN = "2";
-                                    ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_Head_FIO").setAttribute("value", chasten[2], 0);
-                                    ((mshtml.DispHTMLDocument)doc).parentWindow.execScript("javascript:postCodeFIO.click()", "JavaScript");
+                                    doc.getElementById("cSummary_formMainData_hid_Head_FIO").setAttribute("value", chasten[2], 0);
+                                    doc.parentWindow.execScript("javascript:postCodeFIO.click()", "JavaScript");
                                 }
                             }
                         }
@@ -355,7 +354,7 @@ namespace GetCompany
                         if (terr.Length >= 3)
                         {
                             if (!terr[1].StartsWith("0")) { terr[1] = "0" + terr[1] ;}
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_SearchRPFS3").setAttribute("value", terr[1] + terr[2], 0);
+                            doc.getElementById("cSummary_formMainData_hid_SearchRPFS3").setAttribute("value", terr[1] + terr[2], 0);
                         }
                         string[] terr1 = OSF("tbRpnOrganization").Replace('-', ' ').Split(' ');
                         if (terr1.Length >= 3)
@@ -363,7 +362,7 @@ namespace GetCompany
                             // Here the prefix is "09" and is added whenever the part does not
                             // start with "0": "12" becomes "0912".
                             if (!terr1[1].StartsWith("0")) { terr1[1] = "09" + terr1[1]; }
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cSummary_formMainData_hid_SearchReg3").setAttribute("value", terr1[1] + terr1[2], 0);
+                            doc.getElementById("cSummary_formMainData_hid_SearchReg3").setAttribute("value", terr1[1] + terr1[2], 0);
                         }
 
                         string fot = WebPageFetcher.LoadEncFile(WebPageFetcher.MashtabLogo);
@@ -377,22 +376,22 @@ namespace GetCompany
                         }
 
                         // cIdent is preferred; cLogo gets the text only when cIdent is absent.
-                        if (((mshtml.DispHTMLDocument)doc).getElementById("cIdent") != null)
+                        if (doc.getElementById("cIdent") != null)
                         {
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cIdent").setAttribute("value", fot, 0);
+                            doc.getElementById("cIdent").setAttribute("value", fot, 0);
                         }
                         else
-                            ((mshtml.DispHTMLDocument)doc).getElementById("cLogo").setAttribute("value", fot, 0);
+                            doc.getElementById("cLogo").setAttribute("value", fot, 0);
 
                         // Returning here stops the disclosure block below from also running on
                         // this page.
                         return;
                     }
                 }
-                if (((mshtml.DispHTMLDocument)doc).url.ToLower().IndexOf("disclosure.example") != -1)
+                if (doc.url.ToLower().IndexOf("disclosure.example") != -1)
                 {
-                    if (((object)((mshtml.DispHTMLDocument)doc).getElementById("hidPostCode").getAttribute("value", 0)) == null
-                        || (((object)((mshtml.DispHTMLDocument)doc).getElementById("hid_Head").getAttribute("value", 0)).ToString() == ""))
+                    if (doc.getElementById("hidPostCode").getAttribute("value", 0) == null
+                        || (doc.getElementById("hid_Head").getAttribute("value", 0).ToString() == ""))
                     {
                         // Fields are filled once per pending company; the value is cleared at the
                         // end of the block.
@@ -404,18 +403,18 @@ namespace GetCompany
                                 // The "09" prefix is added unless the part already starts with
                                 // "09": "12" becomes "0912", while "0912" stays as it is.
                                 if (!terr1[1].StartsWith("09")) { terr1[1] = "09" + terr1[1]; }
-                                ((mshtml.DispHTMLDocument)doc).getElementById("hidInspectionNumber").setAttribute("value", terr1[1] + terr1[2], 0);
+                                doc.getElementById("hidInspectionNumber").setAttribute("value", terr1[1] + terr1[2], 0);
                             }
                             string[] terr = OSF("tbTerritorialPartitions").Replace('-', ' ').Split(' ');
                             if (terr.Length >= 3)
                             {
                                 if (!terr[1].StartsWith("0")) { terr[1] = "0" + terr[1]; }
-                                ((mshtml.DispHTMLDocument)doc).getElementById("thTerrOrganCode").setAttribute("value", terr[1] + terr[2], 0);
+                                doc.getElementById("thTerrOrganCode").setAttribute("value", terr[1] + terr[2], 0);
                             }
 
                             string name = OSF("cSummary_hid_HeadStat");
                             if (name.EndsWith(",") || name.EndsWith(";")) { name = name.Substring(0, name.Length - 1); }
-                            ((mshtml.DispHTMLDocument)doc).getElementById("hidOriginatorPost").setAttribute("value", name, 0);
+                            doc.getElementById("hidOriginatorPost").setAttribute("value", name, 0);
 
 
 
@@ -424,17 +423,17 @@ namespace GetCompany
                             string[] tstr = OSF("Сведения_Отсутствуют").Replace("Сведения", "").Replace("Отсутствуют", "").Split(' ');
                             if (tstr.Length == 2)
                             {
-                                ((mshtml.DispHTMLDocument)doc).getElementById("hidAddressHR8").setAttribute("value", tstr[0], 0);
-                                ((mshtml.DispHTMLDocument)doc).getElementById("hidAddressHR88").setAttribute("value", tstr[1], 0);
+                                doc.getElementById("hidAddressHR8").setAttribute("value", tstr[0], 0);
+                                doc.getElementById("hidAddressHR88").setAttribute("value", tstr[1], 0);
                             }
                             else
                             {
-                                ((mshtml.DispHTMLDocument)doc).getElementById("hidAddressHR8").setAttribute("value", tstr[0], 0);
+                                doc.getElementById("hidAddressHR8").setAttribute("value", tstr[0], 0);
                             }
 
-                            ((mshtml.DispHTMLDocument)doc).getElementById("hidAddress8Actual").setAttribute("value", OSF("Сведения_Отсутствуют"), 0);
-                            ((mshtml.DispHTMLDocument)doc).getElementById("hidAddressHRActualNumber").setAttribute("value", OSF("Сведения_Отсутствуют"), 0);
-                            ((mshtml.DispHTMLDocument)doc).getElementById("DadataCode").setAttribute("value", OSF("Сведения_Отсутствуют"), 0);
+                            doc.getElementById("hidAddress8Actual").setAttribute("value", OSF("Сведения_Отсутствуют"), 0);
+                            doc.getElementById("hidAddressHRActualNumber").setAttribute("value", OSF("Сведения_Отсутствуют"), 0);
+                            doc.getElementById("DadataCode").setAttribute("value", OSF("Сведения_Отсутствуют"), 0);
 
                             // Clearing happens only after every field is written, so a failure
                             // above leaves the company pending for the next load.

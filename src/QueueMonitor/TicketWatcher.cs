@@ -146,16 +146,16 @@ namespace QueueMonitor
             }
             else
             {
-                string text = this.ReadSetting("nextPatForPageRe").ToString();
-                string text2 = this.ReadSetting("nextPatForPage").ToString();
-                string text3 = this.ReadSetting("nextPatForPageRe2").ToString();
-                string text4 = this.ReadSetting("nextPatForPage2").ToString();
-                string text5 = this.ReadSetting("nextPatRegex").ToString();
-                if (text != "")
+                string nextPatForPageRe = this.ReadSetting("nextPatForPageRe");
+                string nextPatForPage = this.ReadSetting("nextPatForPage");
+                string nextPatForPageRe2 = this.ReadSetting("nextPatForPageRe2");
+                string nextPatForPage2 = this.ReadSetting("nextPatForPage2");
+                string nextPatRegex = this.ReadSetting("nextPatRegex");
+                if (nextPatForPageRe != "")
                 {
                     // The literal "pageCount" in the pattern is replaced with the current page
                     // number before matching, so the pattern can target the link for that page.
-                    Regex regex2 = new Regex(text.Replace("pageCount", this.PageIndex.ToString()), RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                    Regex regex2 = new Regex(nextPatForPageRe.Replace("pageCount", this.PageIndex.ToString()), RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     Match match2 = regex2.Match(html);
                     // Takes the text between the first '>' and '<' in the match; if that is empty,
                     // the first capture group is used instead.
@@ -169,17 +169,17 @@ namespace QueueMonitor
                 {
                     // When the base address contains neither marker (an empty marker counts as
                     // absent), currentUrl keeps whatever value it had from the previous call.
-                    if (text2 != "" && this.baseUrl.IndexOf(text2) != -1)
+                    if (nextPatForPage != "" && this.baseUrl.IndexOf(nextPatForPage) != -1)
                     {
                         // Page offset is zero-based: (PageIndex - 1) * pageSize, so with pageSize
                         // 20, page 3 substitutes 40 for "infoRange".
-                        this.currentUrl = this.baseUrl.Replace(text2, text3.Replace("infoRange", ((this.PageIndex - 1) * this.pageSize).ToString()));
+                        this.currentUrl = this.baseUrl.Replace(nextPatForPage, nextPatForPageRe2.Replace("infoRange", ((this.PageIndex - 1) * this.pageSize).ToString()));
                     }
                     else
                     {
-                        if (text4 != "" && this.baseUrl.IndexOf(text4) != -1)
+                        if (nextPatForPage2 != "" && this.baseUrl.IndexOf(nextPatForPage2) != -1)
                         {
-                            this.currentUrl = this.baseUrl.Replace(text4, text5.Replace("infoRange", ((this.PageIndex - 1) * this.pageSize).ToString()));
+                            this.currentUrl = this.baseUrl.Replace(nextPatForPage2, nextPatRegex.Replace("infoRange", ((this.PageIndex - 1) * this.pageSize).ToString()));
                         }
                     }
                 }
